@@ -553,7 +553,7 @@ namespace FaxControl
         //Method to generate Tiff file
         string PrintPDFtoTIFF(string PDFFilePath)
         {
-            string TIFFFilePath = Path.GetDirectoryName(PDFFilePath) + "\\" + Path.GetFileNameWithoutExtension(PDFFilePath) + ".tif";
+            string TIFFFilePath = Path.Combine(Path.GetDirectoryName(PDFFilePath), Path.GetFileNameWithoutExtension(PDFFilePath) + ".tif");
             string programpath = Config.ConvertPath;
             // The options render at 200 dpi and produce bilevel Group 4 compression, the format
             // fax devices accept. Paths are not quoted, so FaxPath must contain no spaces.
@@ -621,12 +621,12 @@ namespace FaxControl
             {
                 monthfile = file.IndexOf('.');
                 ds = Path.GetFileNameWithoutExtension(file);
-                // Log names are expected to be three characters followed by an MMddyyyy date
-                // before "fax.log". Any file whose remainder does not parse exactly is skipped.
-                ds = ds.Substring(3);
+                // Log names are a yyyyMMdd date followed by "_fax.log", as Println writes them.
+                // Any file whose remainder does not parse exactly is skipped.
+                ds = ds.Replace("_fax", "");
                 int.TryParse(file,out monthfile);
                 DateTime.TryParse(ds, out logdate);
-                 if (!DateTime.TryParseExact(ds, "MMddyyyy", culture, System.Globalization.DateTimeStyles.None, out logdate)) continue;
+                 if (!DateTime.TryParseExact(ds, "yyyyMMdd", culture, System.Globalization.DateTimeStyles.None, out logdate)) continue;
                 {
                     TimeSpan ts = curd.Subtract(logdate);
                     if (ts.TotalDays > Config.LogDays)

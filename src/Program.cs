@@ -25,8 +25,8 @@ namespace FaxControl
         public static void Println(string input)
         {
             //rotate log file by day
-            Config.MESSAGE_LOG = Path.GetDirectoryName(Config.MESSAGE_LOG) + "\\" + 
-                DateTime.Now.Date.ToString("yyyyMMdd") + "_fax.log";
+            Config.MESSAGE_LOG = Path.Combine(Path.GetDirectoryName(Config.MESSAGE_LOG),
+                DateTime.Now.Date.ToString("yyyyMMdd") + "_fax.log");
             // Append creates the file when it is missing and otherwise adds to its end.
             var stream = new FileStream(Config.MESSAGE_LOG, FileMode.Append, FileAccess.Write);
             using (StreamWriter sw = new StreamWriter(stream))

@@ -1,0 +1,7 @@
+# Sourced by start.sh and test.sh: what stands in here for Windows (see README), made ready.
+ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
+export MONO_IOMAP=all MONO_REGISTRY_PATH="$ROOT/stubs/registry" PATH="$ROOT/stubs/notepad:$PATH"
+pgrep -x cupsd >/dev/null || cupsd
+until lpstat -r 2>/dev/null | grep -q 'is running'; do sleep 0.2; done
+lpstat -p Fax >/dev/null 2>&1 || lpadmin -p Fax -E -v ipp://localhost:631/printers/none
+dotnet build "$ROOT/stubs/SqlServer" -nologo -v q
