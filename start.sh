@@ -18,4 +18,4 @@ grep -q 'key="LogPath"' FaxControl.exe.config || sed -i "s#<configuration>#&<app
 <add key=\"FaxServerName\" value=\"localhost\" /><add key=\"FaxDeviceName\" value=\"Fax\" />\
 <add key=\"ConvertPath\" value=\"/usr/bin/convert\" /><add key=\"DebugLog\" value=\"false\" />\
 <add key=\"LogDays\" value=\"30\" /></appSettings>#" FaxControl.exe.config
-if [ -n "$DISPLAY" ]; then mono FaxControl.exe; else xvfb-run -a mono FaxControl.exe; fi
+desktop mono FaxControl.exe

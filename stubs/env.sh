@@ -5,3 +5,7 @@ pgrep -x cupsd >/dev/null || cupsd
 until lpstat -r 2>/dev/null | grep -q 'is running'; do sleep 0.2; done
 lpstat -p Fax >/dev/null 2>&1 || lpadmin -p Fax -E -v ipp://localhost:631/printers/none
 dotnet build "$ROOT/stubs/SqlServer" -nologo -v q
+# Runs a command on this display, or on a new Xvfb display with a window manager.
+desktop() {
+    if [ -n "$DISPLAY" ]; then "$@"; else xvfb-run -a -s "-screen 0 1024x768x24" sh -c 'openbox & exec "$@"' desktop "$@"; fi
+}

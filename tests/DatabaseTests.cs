@@ -1,0 +1,63 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace FaxControl.Tests
+{
+    public class DatabaseTests
+    {
+        [Fact]
+        public void PollShowsTheTenNewestFaxesAndTheQueuedOnes()
+        {
+            using (var panel = App.Start())
+            {
+                for (int id = 1; id <= 14; id++)
+                    App.Sql(string.Format("INSERT INTO MessageEngineDeliveryQueue VALUES ({0}, {1}, 'Patient {0}', '', 'x', '{2}', '{3}')",
+                        id, 1000 + id, id == 1 || id == 2 || id == 12 ? "Q" : "P", id <= 12 ? "FX" : "EM"));
+                App.Call(panel, "GetData");
+                DataGridView grid = App.Get<DataGridView>(panel, "dgvFax");
+                Assert.Equal(Enumerable.Range(1, 12), grid.Rows.Cast<DataGridViewRow>().Select(row => (int)row.Cells["QueueID"].Value));
+                Assert.Equal("Patient 12", grid.Rows[11].Cells["RecipientName"].Value);
+            }
+        }
+
+        [Fact]
+        public void UpdateMarksTheRowSentOrInError()
+        {
+            using (var panel = App.Start())
+            {
+                App.Sql("INSERT INTO MessageEngineDeliveryQueue VALUES (7, 1007, 'Jane Roe', '12', NULL, 'Q', 'FX'), (8, 1008, 'John Doe', '5551234', NULL, 'Q', 'FX')");
+                typeof(FaxControlPanel).GetField("DeliveryQueueID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, 7);
+                panel.phonenum = "12";
+                var seen = App.Watch();
+                App.Call(panel, "UpdateData", false);
+                Assert.Empty(seen);
+                typeof(FaxControlPanel).GetField("DeliveryQueueID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, 8);
+                App.Call(panel, "UpdateData", true);
+
+                var rows = App.Sql("SELECT DeliveryQueueStatusID, DeliveryQueueStatus FROM MessageEngineDeliveryQueue ORDER BY DeliveryQueueID").Rows;
+                Assert.Equal("E", rows[0][0]);
+                Assert.Equal("Invalid Phone Number 12", rows[0][1]);
+                Assert.Equal("P", rows[1][0]);
+                DateTime sent;
+                Assert.True(DateTime.TryParse((string)rows[1][1], out sent));
+            }
+        }
+
+        [Fact]
+        public void PollWithoutTheDatabaseShowsTheErrorAndGoesOn()
+        {
+            using (var panel = App.Start())
+            {
+                App.Database(false);
+                var seen = App.Watch();
+                App.Call(panel, "Tick", null, null);
+                Assert.StartsWith("Error Accessing the database", Assert.Single(seen));
+                App.Database(true);
+                App.Call(panel, "GetData");
+                Assert.Equal(0, App.Get<DataGridView>(panel, "dgvFax").RowCount);
+            }
+        }
+    }
+}
