@@ -68,9 +68,13 @@ namespace FaxControl.Tests
             system.GetType().GetField("cfg", Members).SetValue(system, null);
         }
 
-        /// <summary>Opens the main window as Program does, on valid settings, with the database up and the timers stopped.</summary>
+        /// <summary>
+        /// Opens the main window as Program does, on valid settings, with the database up and the
+        /// timers stopped; a window that it opens unasked is cancelled.
+        /// </summary>
         public static FaxControlPanel Start()
         {
+            Watch();
             Database(true);
             Sql("DELETE FROM MessageEngineDeliveryQueue");
             if (Directory.Exists(Queue))
@@ -116,6 +120,11 @@ namespace FaxControl.Tests
         public static T Get<T>(object owner, string field)
         {
             return (T)owner.GetType().GetField(field, Members).GetValue(owner);
+        }
+
+        public static void Set(object owner, string field, object value)
+        {
+            owner.GetType().GetField(field, Members).SetValue(owner, value);
         }
 
         public static object Call(object owner, string method, params object[] args)

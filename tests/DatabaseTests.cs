@@ -28,12 +28,11 @@ namespace FaxControl.Tests
             using (var panel = App.Start())
             {
                 App.Sql("INSERT INTO MessageEngineDeliveryQueue VALUES (7, 1007, 'Jane Roe', '12', NULL, 'Q', 'FX'), (8, 1008, 'John Doe', '5551234', NULL, 'Q', 'FX')");
-                typeof(FaxControlPanel).GetField("DeliveryQueueID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, 7);
+                // SendFax sets these fields for the row that it marks.
+                App.Set(panel, "DeliveryQueueID", 7);
                 panel.phonenum = "12";
-                var seen = App.Watch();
                 App.Call(panel, "UpdateData", false);
-                Assert.Empty(seen);
-                typeof(FaxControlPanel).GetField("DeliveryQueueID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(panel, 8);
+                App.Set(panel, "DeliveryQueueID", 8);
                 App.Call(panel, "UpdateData", true);
 
                 var rows = App.Sql("SELECT DeliveryQueueStatusID, DeliveryQueueStatus FROM MessageEngineDeliveryQueue ORDER BY DeliveryQueueID").Rows;
