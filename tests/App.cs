@@ -39,7 +39,10 @@ namespace FaxControl.Tests
             AppDomain.CurrentDomain.DomainUnload += (s, e) => Database(false);
         }
 
-        /// <summary>Writes valid settings for this machine into the config file, with one key changed.</summary>
+        /// <summary>What the windows that Watch answered said, or their titles.</summary>
+        public static List<string> Seen;
+
+        /// <summary>Writes valid settings for this machine into the config file, one key changed if asked.</summary>
         public static void Settings(string key = null, string value = null)
         {
             Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
@@ -72,14 +75,14 @@ namespace FaxControl.Tests
         /// Opens the main window as Program does, on valid settings, with the database up and the
         /// timers stopped; a window that it opens unasked is cancelled.
         /// </summary>
-        public static FaxControlPanel Start()
+        public static FaxControlPanel Start(string key = null, string value = null)
         {
             Watch();
             Database(true);
             Sql("DELETE FROM MessageEngineDeliveryQueue");
             if (Directory.Exists(Queue))
                 Directory.Delete(Queue, true);
-            Settings();
+            Settings(key, value);
             var panel = new FaxControlPanel();
             panel.Show();
             panel.StopTimer();
@@ -92,7 +95,7 @@ namespace FaxControl.Tests
         /// </summary>
         public static List<string> Watch(params Action<Form>[] answers)
         {
-            var seen = new List<string>();
+            var seen = Seen = new List<string>();
             var next = new Queue<Action<Form>>(answers);
             var handled = new HashSet<Form>();
             if (watcher != null)

@@ -13,18 +13,13 @@ namespace FaxControl.Tests
         [Fact]
         public void StartLoadsValidSettingsWithoutSetup()
         {
-            App.Database(true);
-            App.Settings("LogDays", "45");
-            var seen = App.Watch();
-            using (var panel = new FaxControlPanel())
+            using (var panel = App.Start("LogDays", "45"))
             {
-                panel.Show();
-                panel.StopTimer();
                 Assert.Equal(App.FaxPath, Config.FaxPath);
                 Assert.Equal("/usr/bin/convert", Config.ConvertPath);
                 Assert.Equal("Fax", Config.FaxDeviceName);
                 Assert.Equal(45, Config.LogDays);
-                Assert.Empty(seen);
+                Assert.Empty(App.Seen);
             }
         }
 
