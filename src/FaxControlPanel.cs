@@ -140,6 +140,7 @@ namespace FaxControl
 
                     if (components != null)
                         components.Dispose();
+                    notifyIcon2.Dispose();
                 }
             }
             finally

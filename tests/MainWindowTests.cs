@@ -105,10 +105,12 @@ namespace FaxControl.Tests
         }
 
         [Fact]
-        public void MinimizeHidesInTheTrayAndRestoreShows()
+        public void MinimizeHidesInTheTrayRestoreShowsAndExitCloses()
         {
             using (var panel = App.Start())
             {
+                bool iconDisposed = false;
+                App.Get<NotifyIcon>(panel, "notifyIcon2").Disposed += (s, e) => iconDisposed = true;
                 panel.WindowState = FormWindowState.Minimized;
                 for (int i = 0; i < 40 && panel.Visible; i++)
                 {
@@ -120,6 +122,9 @@ namespace FaxControl.Tests
                 App.Get<ToolStripMenuItem>(panel, "toolStripMenuItem1").PerformClick();
                 Assert.True(panel.Visible);
                 Assert.Equal(FormWindowState.Normal, panel.WindowState);
+                App.Get<ToolStripMenuItem>(panel, "toolStripMenuItem2").PerformClick();
+                Assert.True(panel.IsDisposed);
+                Assert.True(iconDisposed);
             }
         }
     }
