@@ -324,6 +324,7 @@ namespace FaxControl
 
             // Any failed check, or any exception, opens the dialog modally. The timer of a new
             // FaxControlPanel instance is stopped around the dialog and started again afterwards.
+            // That instance is then disposed, so its tray icon goes with it.
             if (invalid)
             {
                 FaxControlPanel fcp;
@@ -333,6 +334,7 @@ namespace FaxControl
                 c = new Config();
                 c.ShowConfig(c);
                 fcp.StartTimer();
+                fcp.Dispose();
             }
 
         }
@@ -340,8 +342,8 @@ namespace FaxControl
 
         /// <summary>
         /// Each failed check reopens the dialog through a nested ShowConfig call on the same form,
-        /// and faxPrinter.Items is added to again on every call. When the nested call returns, the
-        /// outer call keeps going with the rest of the checks and reaches WriteAppSettings again.
+        /// and faxPrinter.Items is filled again on every call. When the nested call returns, the
+        /// outer call returns too: the nested one has saved the settings, or was cancelled.
         /// </summary>
         public void ShowConfig(Config c)
         {
@@ -357,6 +359,7 @@ namespace FaxControl
             c.cbDebug.Checked = Config.Debug;
             c.txtLogDays.Text = Config.LogDays.ToString();
 
+            faxPrinter.Items.Clear();
             foreach (String prn in System.Drawing.Printing.PrinterSettings.InstalledPrinters)
             {
                 faxPrinter.Items.Add(prn);
@@ -380,23 +383,32 @@ namespace FaxControl
                 else
                 {
                     // On a failed check the field is blanked and the dialog reopens. If the user
-                    // cancels, the blank stays in memory, and a later WriteAppSettings call would
-                    // put the default back in its place.
+                    // cancels, the value from before is put back and nothing is saved.
+                    string before = Config.TXFileConverterPath;
                     Config.TXFileConverterPath="";
                     MessageBox.Show("Invalid path to TXFileConverter");
                     c.ShowConfig(c);
+                    if (c.DialogResult != DialogResult.OK) Config.TXFileConverterPath = before;
+                    return;
                 }
                     
 
                 if (Directory.Exists(Path.GetDirectoryName(c.txtFaxPath.Text)))
                 {
                     Config.FaxPath  = c.txtFaxPath.Text;
+                    // A folder as the folder browser gives it ends in no separator, and SendFax
+                    // joins file names to it by plain concatenation.
+                    if (Directory.Exists(Config.FaxPath) && !Config.FaxPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                        Config.FaxPath += Path.DirectorySeparatorChar;
                 }
                 else
                 {
+                    string before = Config.FaxPath;
                     Config.FaxPath = "";
                     MessageBox.Show("Invalid path to Fax directory, please point to a writable directory");
                     c.ShowConfig(c);
+                    if (c.DialogResult != DialogResult.OK) Config.FaxPath = before;
+                    return;
                 }
                     
 
@@ -404,27 +416,33 @@ namespace FaxControl
                     Config.ConvertPath = c.txtConvert.Text;
                 else
                 {
+                    string before = Config.ConvertPath;
                     Config.ConvertPath = "";
                     MessageBox.Show("Invalid path to ImageMagick convert.exe");
                     c.ShowConfig(c);
+                    if (c.DialogResult != DialogResult.OK) Config.ConvertPath = before;
+                    return;
                 }
 
                 if (Directory.Exists(Path.GetDirectoryName(c.txtLogPath.Text)))
                 {
-                    // File.Exists gets only the file name here, so the check is made against the
-                    // current working directory and not against the chosen log folder. If nothing
-                    // by that name exists there, the log is written as fax.log in the chosen
-                    // directory.
-                    if (!File.Exists(Path.GetFileName(c.txtLogPath.Text)))
+                    // A folder, as the folder browser gives it, gets fax.log inside it. A file that
+                    // does not exist yet is written as fax.log in its directory.
+                    if (Directory.Exists(c.txtLogPath.Text))
+                        Config.MESSAGE_LOG = Path.Combine(c.txtLogPath.Text, "fax.log");
+                    else if (!File.Exists(c.txtLogPath.Text))
                         Config.MESSAGE_LOG = Path.GetDirectoryName(c.txtLogPath.Text) + "\\fax.log";
                     else
                         Config.MESSAGE_LOG = c.txtLogPath.Text;
                 }
                 else
                 {
+                    string before = Config.MESSAGE_LOG;
                     Config.MESSAGE_LOG="";
                     MessageBox.Show("Invalid Log path, must be an accessible directory");
                     c.ShowConfig(c);
+                    if (c.DialogResult != DialogResult.OK) Config.MESSAGE_LOG = before;
+                    return;
                 }
 
                 // The list is DropDownList, so the text is either an installed printer or empty.
@@ -465,8 +483,8 @@ namespace FaxControl
 
         private void btnFaxPath_Click(object sender, EventArgs e)
         {
-            // The browser opens at the current text. The chosen folder is stored without a file
-            // name, and on OK the log is then set to fax.log inside it.
+            // The browser opens at the current text. The chosen folder is stored without a trailing
+            // separator, and on OK the setup adds it.
             folderBrowserDialog1.SelectedPath = txtFaxPath.Text;
             if (folderBrowserDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 txtFaxPath.Text = folderBrowserDialog1.SelectedPath;

@@ -166,11 +166,10 @@ namespace FaxControl
 
         private void Tick(object sender, EventArgs e)
         {
-            GetData();
-            SendFax();
+            if (GetData()) SendFax();
         }
 
-        private void GetData()
+        private bool GetData()
         {
             var server = ".";
             var database = "Instar NET";
@@ -195,10 +194,9 @@ namespace FaxControl
                 sb.IntegratedSecurity = false;
                 sb.UserID = login;
                 sb.Password = pass;
-                // This replaces whatever connection string was taken from Config.ConnectionString.
-                // The connection always uses the fixed server, database and login from the locals
-                // above.
-                sqlCon.ConnectionString = sb.ConnectionString;
+                // The fixed server, database and login from the locals above are used only when
+                // Config.ConnectionString is empty.
+                if (string.IsNullOrEmpty(conString)) sqlCon.ConnectionString = sb.ConnectionString;
 
                 System.Data.DataTable table = new System.Data.DataTable();
                 // The grid is filled twice into the same table. The first query loads the ten
@@ -230,10 +228,13 @@ namespace FaxControl
                 // when 20 rows are loaded.
                 dgvFax.Sort(newColumn, System.ComponentModel.ListSortDirection.Ascending);
                 if (dgvFax.RowCount >= 5) dgvFax.FirstDisplayedScrollingRowIndex = dgvFax.RowCount-5;
+                return true;
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
+                // The grid keeps the rows of the last poll, so no faxes are sent from it.
                 MessageBox.Show("Error Accessing the database:" + ex.Message);
+                return false;
             }
             finally
             {
@@ -326,9 +327,9 @@ namespace FaxControl
                     File.Copy(tifpath, Path.GetDirectoryName(tifpath) + "\\Archive\\" + Path.GetFileName(tifpath));
                     File.Delete(tifpath);
                     if (Config.Debug) Program.Println("Finished processing file");
-                    // The row is marked done once the job has been handed to the fax service, even
-                    // when Send returns null. Delivery is not waited for.
-                    if (cbUpdate.Checked) UpdateData(ValidNumber);
+                    // The row is marked done once the fax service has taken the job. When Send
+                    // returns null the row stays 'Q' for the next poll. Delivery is not waited for.
+                    if (cbUpdate.Checked && job != null) UpdateData(ValidNumber);
                 }
                 else
                     Program.Println("Error Generating TIFF file");
@@ -361,9 +362,7 @@ namespace FaxControl
                 // The last character was never tested inside the loop, so it is checked here. A
                 // trailing non-digit clears val.
                 if (i > 1) if (!char.IsNumber(phone[i])) val = false;
-                // The i == 9 branch does not check val. A 10-character string whose first nine
-                // characters are digits is accepted even if its last character is not a digit.
-                if (((val) && (i == 6)) || (i == 9)) 
+                if ((val) && ((i == 6) || (i == 9)))
                 { 
                     phone = CheckAreaCode(phone);
                     return phone;
@@ -376,10 +375,10 @@ namespace FaxControl
         }
 
         /// <summary>
-        /// Builds the dial string from the Windows Telephony Locations in HKLM. For every location
-        /// it prefixes that location's OutsideAccess digits. A leading 1 is added when the number's
-        /// area code matches no AreaCodeRules entry. A matching rule with Flags 1 strips the area
-        /// code. 7-digit input never gets the 1.
+        /// Builds the dial string from the first Windows Telephony Location in HKLM. It prefixes that
+        /// location's OutsideAccess digits. A leading 1 is added when the number's area code matches
+        /// no AreaCodeRules entry. A matching rule with Flags 1 strips the area code. 7-digit input
+        /// never gets the 1.
         /// </summary>
         private string CheckAreaCode(string phone)
         {
@@ -423,7 +422,9 @@ namespace FaxControl
                             }
                             areacode = "";
                         }
+                        AreaCodeDiskKey.Close();
                     }
+                    AreaCodeRuleskey.Close();
                     string localareacode = locationDiskKey.GetValue("OutsideAccess").ToString();
                     // Remove any \0 from string using index and TrimEnd
                     int index = localareacode.IndexOf('\0');
@@ -438,11 +439,14 @@ namespace FaxControl
                         areacode = "";
                     }
 
-                    // This runs once per location, so with several locations the prefixes pile up
-                    // on the same phone string.
+                    // Only the first location is used, so with several locations the prefixes do
+                    // not pile up on the same phone string.
                     phone = localareacode + areacode + phone;
+                    locationDiskKey.Close();
+                    break;
                 }
             }
+            locationkey.Close();
             return phone;
         }
 
@@ -477,7 +481,7 @@ namespace FaxControl
                 sb.IntegratedSecurity = false;
                 sb.UserID = login;
                 sb.Password = pass;
-                sqlCon.ConnectionString = sb.ConnectionString;
+                if (string.IsNullOrEmpty(conString)) sqlCon.ConnectionString = sb.ConnectionString;
                 string sqlText;
                 string status;
                 if (ValidNumber)
@@ -524,12 +528,12 @@ namespace FaxControl
             startInfo.CreateNoWindow = true;
             p.StartInfo = startInfo;
 
-            // Stderr is read to the end before WaitForExit, so the call blocks until the child
-            // closes stderr. The 30-second limit only covers the time after that. Stdout is
-            // drained asynchronously, so a full stdout pipe cannot stall the child.
+            // Stderr is read in the background, so a child that keeps it open cannot hold this
+            // thread past the 30-second limit. Stdout is drained asynchronously, so a full stdout
+            // pipe cannot stall the child.
             p.Start();
             p.BeginOutputReadLine();
-            var errorStr = p.StandardError.ReadToEnd();
+            var errorRead = p.StandardError.ReadToEndAsync();
             p.WaitForExit(30000);
             if (!p.HasExited)
             {
@@ -543,6 +547,9 @@ namespace FaxControl
                 }
                 
             }
+            // When the child has gone its stderr ends. A helper that still holds it is waited for
+            // one second at most.
+            var errorStr = errorRead.Wait(1000) ? errorRead.Result : "";
 
             if (Config.Debug) Program.Println("Ran " + Prog + " " + Args);
 
@@ -550,6 +557,7 @@ namespace FaxControl
             {
                 Program.Println("Error in program: " + errorStr);
             }
+            p.Dispose();
         }
         //Method to generate Tiff file
         string PrintPDFtoTIFF(string PDFFilePath)

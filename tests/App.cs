@@ -48,6 +48,7 @@ namespace FaxControl.Tests
             Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             KeyValueConfigurationCollection settings = config.AppSettings.Settings;
             settings.Clear();
+            settings.Add("RISConnectionString", "Data Source=.;Initial Catalog=Instar NET;User ID=CONNECTAPP;Password=test");
             settings.Add("LogPath", Path.Combine(Work, "log", "fax.log"));
             settings.Add("FaxPath", FaxPath);
             settings.Add("TXFileConverterPath", Path.Combine(Root, "stubs", "TXFileConverter", "TXFileConverter"));

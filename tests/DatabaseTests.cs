@@ -19,6 +19,13 @@ namespace FaxControl.Tests
                 DataGridView grid = App.Get<DataGridView>(panel, "dgvFax");
                 Assert.Equal(Enumerable.Range(1, 12), grid.Rows.Cast<DataGridViewRow>().Select(row => (int)row.Cells["QueueID"].Value));
                 Assert.Equal("Patient 12", grid.Rows[11].Cells["RecipientName"].Value);
+
+                // The server that the settings name is the one asked.
+                App.Settings("RISConnectionString", "Data Source=.,1434;Initial Catalog=Instar NET;User ID=CONNECTAPP;Password=test");
+                Config.ReadAppSettings();
+                var seen = App.Watch();
+                App.Call(panel, "GetData");
+                Assert.StartsWith("Error Accessing the database", Assert.Single(seen));
             }
         }
 
@@ -49,13 +56,17 @@ namespace FaxControl.Tests
         {
             using (var panel = App.Start())
             {
+                App.Sql("INSERT INTO MessageEngineDeliveryQueue VALUES (1, 1001, 'John Doe', '(212) 555-1234', NULL, 'Q', 'FX')");
+                App.Call(panel, "Tick", null, null);
                 App.Database(false);
                 var seen = App.Watch();
                 App.Call(panel, "Tick", null, null);
                 Assert.StartsWith("Error Accessing the database", Assert.Single(seen));
+                // The fax sent on the poll before is not sent again from the grid that it left.
+                Assert.Single(App.Get<Tourreau.Gilles.FaxDotNet.FaxServer>(panel, "server").Jobs);
                 App.Database(true);
                 App.Call(panel, "GetData");
-                Assert.Equal(0, App.Get<DataGridView>(panel, "dgvFax").RowCount);
+                Assert.Equal("P", Assert.Single(App.Get<DataGridView>(panel, "dgvFax").Rows.Cast<DataGridViewRow>()).Cells["StatusID"].Value);
             }
         }
     }

@@ -53,13 +53,17 @@ namespace FaxControl.Tests
         {
             string otherFaxPath = Path.Combine(App.Work, "fax2") + "/";
             Directory.CreateDirectory(otherFaxPath);
+            string logFolder = Path.Combine(App.Work, "log2");
+            Directory.CreateDirectory(logFolder);
             using (var panel = App.Start())
             {
                 var seen = App.Watch(setup =>
                 {
                     App.Get<TextBox>(setup, "txtServerName").Text = "faxhost";
-                    App.Get<TextBox>(setup, "txtFaxPath").Text = otherFaxPath;
                     App.Get<TextBox>(setup, "txtLogDays").Text = "12";
+                    // The folder browser puts the chosen folders there.
+                    App.Get<TextBox>(setup, "txtFaxPath").Text = otherFaxPath.TrimEnd('/');
+                    App.Get<TextBox>(setup, "txtLogPath").Text = logFolder;
                     setup.DialogResult = DialogResult.OK;
                 });
                 App.Click(panel, "btnConfig");
@@ -70,6 +74,7 @@ namespace FaxControl.Tests
                 Assert.Equal("faxhost", Config.FaxServerName);
                 Assert.Equal(otherFaxPath, Config.FaxPath);
                 Assert.Equal(12, Config.LogDays);
+                Assert.Equal(logFolder, Path.GetDirectoryName(Config.MESSAGE_LOG));
 
                 seen = App.Watch(setup =>
                 {
@@ -78,6 +83,8 @@ namespace FaxControl.Tests
                 });
                 App.Click(panel, "btnConfig");
                 Assert.Equal(new[] { "Fax Configuration", "Invalid path to TXFileConverter", "Fax Configuration" }, seen);
+                // Cancel keeps the converter that the polls run.
+                Assert.Equal(Path.Combine(App.Root, "stubs", "TXFileConverter", "TXFileConverter"), Config.TXFileConverterPath);
                 panel.StopTimer();
 
                 App.Settings("LogDays", "many");

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Tourreau.Gilles.FaxDotNet;
 using Xunit;
 
@@ -29,6 +30,16 @@ namespace FaxControl.Tests
                 Assert.Equal("John Doe", App.Get<TextBox>(panel, "txtName").Text);
                 Assert.Equal("912125551234", App.Get<TextBox>(panel, "txtNumber").Text);
                 Assert.Equal("Complete", App.Get<TextBox>(panel, "txtStatus").Text);
+
+                // A converter that leaves a helper holding its error stream does not hold the poll.
+                string converter = Path.Combine(App.Work, "converter");
+                File.WriteAllText(converter, "#!/bin/sh\nsleep 20 >/dev/null &\n");
+                Process.Start("chmod", "+x " + converter).WaitForExit();
+                Config.TXFileConverterPath = converter;
+                App.Sql("INSERT INTO MessageEngineDeliveryQueue VALUES (2, 1002, 'Jane Roe', '(212) 555-1234', NULL, 'Q', 'FX')");
+                var poll = Stopwatch.StartNew();
+                App.Call(panel, "Tick", null, null);
+                Assert.InRange(poll.Elapsed.TotalSeconds, 0, 10);
             }
         }
 
@@ -61,6 +72,23 @@ namespace FaxControl.Tests
                 Assert.Equal("912125551234", App.Call(panel, "CheckPhoneNumber", "1 (212) 555-1234"));
                 Assert.Equal("95551234", App.Call(panel, "CheckPhoneNumber", "555-1234"));
                 Assert.Equal("", App.Call(panel, "CheckPhoneNumber", "21255512345"));
+
+                // With a second location, the dial string is made from one location's rules.
+                string second = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Telephony\Locations\location2";
+                using (RegistryKey location = Registry.LocalMachine.CreateSubKey(second))
+                {
+                    location.SetValue("OutsideAccess", "8");
+                    location.SetValue("AreaCode", "555");
+                    location.CreateSubKey("AreaCodeRules").Close();
+                }
+                try
+                {
+                    Assert.Contains(App.Call(panel, "CheckPhoneNumber", "212-555-1234"), new[] { "912125551234", "812125551234" });
+                }
+                finally
+                {
+                    Registry.LocalMachine.DeleteSubKeyTree(second);
+                }
             }
         }
 
