@@ -62,9 +62,6 @@ namespace FaxControl
 
             string sectionName = "appSettings";
 
-            int OriginalCount = ConfigurationManager.AppSettings.Count;
-
-
             string key = "RISConnectionString";
             string value = "Server=127.0.0.1;Database=InStar NET;User ID=CONNECTAPP;Password=<password>";
             config.AppSettings.Settings.Add(key, value);
@@ -128,9 +125,6 @@ namespace FaxControl
             Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
 
             string value="";
-
-            int OriginalCount = ConfigurationManager.AppSettings.Count;
-
 
             // Clear runs first so that the Add calls below make single values. Without it, Add on
             // an existing key would append to that value.
@@ -263,7 +257,6 @@ namespace FaxControl
 
                 Config.SProcName = settings.Get("StoredProcedure");
 
-                String tst = settings.Get("TXFileConverterPath");
                 if (File.Exists(settings.Get("TXFileConverterPath")))
                     Config.TXFileConverterPath = settings.Get("TXFileConverterPath");
                 else
@@ -348,8 +341,7 @@ namespace FaxControl
         public void ShowConfig(Config c)
         {
 
-            DialogResult dr = new DialogResult();
-            dr = DialogResult.None;
+            DialogResult dr;
             c.txtServerName.Text = Config.FaxServerName;
             c.txtConnectionString.Text = Config.ConnectionString;
             c.txtTXFileConverter.Text = Config.TXFileConverterPath;

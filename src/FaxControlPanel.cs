@@ -207,8 +207,8 @@ namespace FaxControl
                 using (System.Data.SqlClient.SqlDataAdapter sqlAdapter = new System.Data.SqlClient.SqlDataAdapter(sqlText, sqlCon))
                 {
                     // The table has no columns before the first Fill, so this key is null on the
-                    // first pass. The key set at line 210 takes effect once Fill has created the
-                    // QueueID column.
+                    // first pass. The key set before the second Fill takes effect, as the first
+                    // Fill has created the QueueID column.
                     table.PrimaryKey = new System.Data.DataColumn[] { table.Columns["QueueID"] };
                     sqlAdapter.Fill(table);
                     dgvFax.DataSource = table;
@@ -268,7 +268,7 @@ namespace FaxControl
                 }
                 else
                 {
-                    if (Config.Debug) Program.Println("Phone number from Instar is " + (string)dgvFax.Rows[i].Cells[2].Value);
+                    if (Config.Debug) Program.Println("Phone number from Instar is " + dgvFax.Rows[i].Cells[2].Value);
                     phonenum = CheckPhoneNumber((string)dgvFax.Rows[i].Cells[2].Value);
                 }
                 txtName.Text = patientname;
@@ -276,7 +276,7 @@ namespace FaxControl
                 if (phonenum.Length==0)
                 {
                     ValidNumber = false;
-                    Program.Println("Invalid phone number" + phonenum.ToString());
+                    Program.Println("Invalid phone number" + phonenum);
                     txtStatus.Text = "Invalid phone number";
                     if (cbUpdate.Checked) UpdateData(ValidNumber);
                     continue;
@@ -621,20 +621,16 @@ namespace FaxControl
         {
             var path = System.IO.Path.GetDirectoryName(Config.MESSAGE_LOG);
             var dirfiles = System.IO.Directory.GetFiles(path,"*fax.log");
-            int monthfile;
             DateTime logdate, curd;
             string ds;
             System.Globalization.CultureInfo culture = new System.Globalization.CultureInfo("en-US");
             curd = DateTime.Now;
             foreach (string file in dirfiles)
             {
-                monthfile = file.IndexOf('.');
                 ds = Path.GetFileNameWithoutExtension(file);
                 // Log names are a yyyyMMdd date followed by "_fax.log", as Println writes them.
                 // Any file whose remainder does not parse exactly is skipped.
                 ds = ds.Replace("_fax", "");
-                int.TryParse(file,out monthfile);
-                DateTime.TryParse(ds, out logdate);
                  if (!DateTime.TryParseExact(ds, "yyyyMMdd", culture, System.Globalization.DateTimeStyles.None, out logdate)) continue;
                 {
                     TimeSpan ts = curd.Subtract(logdate);
