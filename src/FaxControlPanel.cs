@@ -11,7 +11,7 @@ namespace FaxControl
         /// The static timer is shared by every instance of this form. The Tick handler is added
         /// once per Load.
         /// </summary>
-        private static Timer timer1 = new Timer();
+        private static Timer pollTimer = new Timer();
 
         private FaxServer server;
         private bool ValidNumber;
@@ -24,18 +24,18 @@ namespace FaxControl
         public FaxControlPanel()
         {
             InitializeComponent();
-            notifyIcon2.Visible = true;
+            notifyIcon.Visible = true;
         }
 
         public void StartTimer()
         {
-            timer1.Start();
+            pollTimer.Start();
             timerCountdown.Start();
         }
 
         public void StopTimer()
         {
-            timer1.Stop();
+            pollTimer.Stop();
             timerCountdown.Stop();
         }
 
@@ -140,7 +140,7 @@ namespace FaxControl
 
                     if (components != null)
                         components.Dispose();
-                    notifyIcon2.Dispose();
+                    notifyIcon.Dispose();
                 }
             }
             finally
@@ -171,7 +171,7 @@ namespace FaxControl
 
         private bool GetData()
         {
-            var server = ".";
+            var dataSource = ".";
             var database = "Instar NET";
             var login = "CONNECTAPP";
             var pass = "PASSWORD_PLACEHOLDER";
@@ -189,7 +189,7 @@ namespace FaxControl
             try
             {
                 var sb = new System.Data.SqlClient.SqlConnectionStringBuilder();
-                sb.DataSource = server;
+                sb.DataSource = dataSource;
                 sb.InitialCatalog = database;
                 sb.IntegratedSecurity = false;
                 sb.UserID = login;
@@ -222,11 +222,11 @@ namespace FaxControl
                     dgvFax.DataSource = table;
                     dgvFax.ReadOnly = true;
                 }
-                DataGridViewColumn newColumn = dgvFax.Columns["QueueID"];
+                DataGridViewColumn queueIdColumn = dgvFax.Columns["QueueID"];
                 // The grid is sorted by QueueID ascending, so the newest entries are at the
                 // bottom. The scroll keeps the last five rows in view, for example rows 15 to 19
                 // when 20 rows are loaded.
-                dgvFax.Sort(newColumn, System.ComponentModel.ListSortDirection.Ascending);
+                dgvFax.Sort(queueIdColumn, System.ComponentModel.ListSortDirection.Ascending);
                 if (dgvFax.RowCount >= 5) dgvFax.FirstDisplayedScrollingRowIndex = dgvFax.RowCount-5;
                 return true;
             }
@@ -383,18 +383,18 @@ namespace FaxControl
         private string CheckAreaCode(string phone)
         {
 
-            string areacode = "1";
-            string oareacode;
+            string longDistancePrefix = "1";
+            string numberAreaCode;
             // Seven-digit numbers have no area code. The empty string makes the rule comparison
             // below fail and removes the 1 prefix.
-            if (phone.Length == 10) oareacode = phone.Substring(0, 3);
-            else oareacode = "";
-            Microsoft.Win32.RegistryKey locationkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Telephony\\Locations");
-            string[] locationSubKeyNames = locationkey.GetSubKeyNames();
-            foreach (string locationwaterfall in locationSubKeyNames)
+            if (phone.Length == 10) numberAreaCode = phone.Substring(0, 3);
+            else numberAreaCode = "";
+            Microsoft.Win32.RegistryKey locationsKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Telephony\\Locations");
+            string[] locationSubKeyNames = locationsKey.GetSubKeyNames();
+            foreach (string locationName in locationSubKeyNames)
             {
-                Microsoft.Win32.RegistryKey locationDiskKey = locationkey.OpenSubKey(locationwaterfall);
-                if (locationDiskKey == null)
+                Microsoft.Win32.RegistryKey locationKey = locationsKey.OpenSubKey(locationName);
+                if (locationKey == null)
                 {
                     continue;
                 }
@@ -404,49 +404,49 @@ namespace FaxControl
                     // GetValue returns null when a value is missing, so ToString throws here and
                     // in the lines below. Every location and rule key must have AreaCode,
                     // AreaCodeToCall, Flags and OutsideAccess.
-                    string defaultareacode = locationDiskKey.GetValue("AreaCode").ToString();
+                    string defaultareacode = locationKey.GetValue("AreaCode").ToString();
                     Microsoft.Win32.RegistryKey AreaCodeRuleskey =
                         Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Telephony\\Locations\\" +
-                        locationwaterfall + "\\AreaCodeRules");
+                        locationName + "\\AreaCodeRules");
                     string[] AreaCodeRulesSubKeyNames = AreaCodeRuleskey.GetSubKeyNames();
-                    foreach (string ruleNames in AreaCodeRulesSubKeyNames)
+                    foreach (string ruleName in AreaCodeRulesSubKeyNames)
                     {
-                        Microsoft.Win32.RegistryKey AreaCodeDiskKey = AreaCodeRuleskey.OpenSubKey(ruleNames);
-                        if (oareacode == AreaCodeDiskKey.GetValue("AreaCodeToCall").ToString())
+                        Microsoft.Win32.RegistryKey AreaCodeRuleKey = AreaCodeRuleskey.OpenSubKey(ruleName);
+                        if (numberAreaCode == AreaCodeRuleKey.GetValue("AreaCodeToCall").ToString())
                         {
-                            if (AreaCodeDiskKey.GetValue("Flags").ToString() == "1")// 10-digit number 
+                            if (AreaCodeRuleKey.GetValue("Flags").ToString() == "1")// 10-digit number 
                             {
                                 // For a 10-digit number such as 5551234567, this keeps 1234567. It
                                 // still assumes the number is 10 digits at this point.
                                 phone = phone.Substring(3, 7);
                             }
-                            areacode = "";
+                            longDistancePrefix = "";
                         }
-                        AreaCodeDiskKey.Close();
+                        AreaCodeRuleKey.Close();
                     }
                     AreaCodeRuleskey.Close();
-                    string localareacode = locationDiskKey.GetValue("OutsideAccess").ToString();
+                    string outsideAccess = locationKey.GetValue("OutsideAccess").ToString();
                     // Remove any \0 from string using index and TrimEnd
-                    int index = localareacode.IndexOf('\0');
+                    int index = outsideAccess.IndexOf('\0');
                     // The registry string can carry trailing NUL characters. The check is index >
                     // 0, so a value that begins with NUL is left as it is.
                     if (index > 0)
                     {
-                        localareacode = localareacode.TrimEnd('\0');
+                        outsideAccess = outsideAccess.TrimEnd('\0');
                     }
-                    if (oareacode == "")
+                    if (numberAreaCode == "")
                     {
-                        areacode = "";
+                        longDistancePrefix = "";
                     }
 
                     // Only the first location is used, so with several locations the prefixes do
                     // not pile up on the same phone string.
-                    phone = localareacode + areacode + phone;
-                    locationDiskKey.Close();
+                    phone = outsideAccess + longDistancePrefix + phone;
+                    locationKey.Close();
                     break;
                 }
             }
-            locationkey.Close();
+            locationsKey.Close();
             return phone;
         }
 
@@ -457,7 +457,7 @@ namespace FaxControl
         /// </summary>
         private void UpdateData(bool ValidNumber)
         {
-            var server = ".";
+            var dataSource = ".";
             var database = "Instar NET";
             var login = "CONNECTAPP";
             var pass = "PASSWORD_PLACEHOLDER";
@@ -476,7 +476,7 @@ namespace FaxControl
             try
             {
                 var sb = new System.Data.SqlClient.SqlConnectionStringBuilder();
-                sb.DataSource = server;
+                sb.DataSource = dataSource;
                 sb.InitialCatalog = database;
                 sb.IntegratedSecurity = false;
                 sb.UserID = login;
@@ -576,12 +576,12 @@ namespace FaxControl
             Config.ReadAppSettings();
             FaxConnection fc = new FaxConnection();
             server = fc.Initialize();
-            timer1.Tick += new EventHandler(Tick);
+            pollTimer.Tick += new EventHandler(Tick);
             // Polls every 30 seconds. The countdown display derives its start value from this
             // interval.
-            timer1.Interval = 30000;
+            pollTimer.Interval = 30000;
             timerCountdown.Interval = 1000;
-            timer1.Enabled = true;
+            pollTimer.Enabled = true;
             timerCountdown.Enabled = true;
             // Log pruning runs hourly, so files older than Config.LogDays can stay up to an hour
             // longer.
@@ -592,7 +592,7 @@ namespace FaxControl
             Tick(null, null);
         }
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void FaxControlPanel_FormClosing(object sender, FormClosingEventArgs e)
         {
         }
 
@@ -609,12 +609,12 @@ namespace FaxControl
         private void timerCountdown_Tick(object sender, EventArgs e)
         {
             // With a 30000 ms interval this counts 29 down to 0 and then reloads to 30. It is not
-            // synchronised with timer1, so the display can drift from the real poll.
-            int seconds1 = timer1.Interval / 1000;
-            if (seconds <= 0) seconds = seconds1;
+            // synchronised with pollTimer, so the display can drift from the real poll.
+            int intervalSeconds = pollTimer.Interval / 1000;
+            if (seconds <= 0) seconds = intervalSeconds;
             seconds--;
             tbCountdown.Text = seconds.ToString();
-            tbInterval.Text = seconds1.ToString();
+            tbInterval.Text = intervalSeconds.ToString();
         }
 
         private void RemoveLogs()
@@ -647,38 +647,38 @@ namespace FaxControl
             if (this.WindowState == FormWindowState.Minimized)
             {
                 this.ShowInTaskbar = false;
-                notifyIcon2.Visible = true;
+                notifyIcon.Visible = true;
                 this.Hide();
             }
         }
 
-        private void notifyIcon2_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void notifyIcon_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             WindowState = FormWindowState.Normal;
             ShowInTaskbar = true;
             Show();
         }
 
-        private void notifyIcon2_MouseClick(object sender, MouseEventArgs e)
+        private void notifyIcon_MouseClick(object sender, MouseEventArgs e)
         {
             WindowState = FormWindowState.Normal;
             ShowInTaskbar = true;
             Show();
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void restoreMenuItem_Click(object sender, EventArgs e)
         {
             WindowState = FormWindowState.Normal;
             ShowInTaskbar = true;
             Show();
         }
 
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void exitMenuItem_Click(object sender, EventArgs e)
         {
             Close();
         }
 
-        private void toolStripMenuItem3_Click(object sender, EventArgs e)
+        private void viewLogMenuItem_Click(object sender, EventArgs e)
         {
             System.Diagnostics.Process p = new System.Diagnostics.Process();
             p.StartInfo.FileName = "notepad.exe";
@@ -697,7 +697,7 @@ namespace FaxControl
             if (this.WindowState == FormWindowState.Minimized)
             {
                 ShowInTaskbar = false;
-                notifyIcon2.Visible = true;
+                notifyIcon.Visible = true;
             }
         }
     }

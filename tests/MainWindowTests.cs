@@ -117,7 +117,7 @@ namespace FaxControl.Tests
             using (var panel = App.Start())
             {
                 bool iconDisposed = false;
-                App.Get<NotifyIcon>(panel, "notifyIcon2").Disposed += (s, e) => iconDisposed = true;
+                App.Get<NotifyIcon>(panel, "notifyIcon").Disposed += (s, e) => iconDisposed = true;
                 panel.WindowState = FormWindowState.Minimized;
                 for (int i = 0; i < 40 && panel.Visible; i++)
                 {
@@ -126,10 +126,10 @@ namespace FaxControl.Tests
                 }
                 Assert.False(panel.Visible);
                 Assert.False(panel.ShowInTaskbar);
-                App.Get<ToolStripMenuItem>(panel, "toolStripMenuItem1").PerformClick();
+                App.Get<ToolStripMenuItem>(panel, "restoreMenuItem").PerformClick();
                 Assert.True(panel.Visible);
                 Assert.Equal(FormWindowState.Normal, panel.WindowState);
-                App.Get<ToolStripMenuItem>(panel, "toolStripMenuItem2").PerformClick();
+                App.Get<ToolStripMenuItem>(panel, "exitMenuItem").PerformClick();
                 Assert.True(panel.IsDisposed);
                 Assert.True(iconDisposed);
             }

@@ -117,7 +117,7 @@ namespace FaxControl.Tests
             using (var panel = App.Start())
             {
                 App.Println("shown in notepad");
-                App.Get<ToolStripMenuItem>(panel, "toolStripMenuItem3").PerformClick();
+                App.Get<ToolStripMenuItem>(panel, "viewLogMenuItem").PerformClick();
                 // The viewer is found by its command line: Mono names its own children by what it started.
                 string viewer = null;
                 for (int i = 0; i < 50 && viewer == null; i++)
